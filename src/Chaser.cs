@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class Chaser : MonoBehaviour {
+	
+	void Start () {
+	
+	}
+	
+	void Update () {
+	
+	}
+}
