@@ -1,0 +1,149 @@
+// Stand-in for the Google Mobile Ads plug-in's API: the ad views forward to an ad client
+// (GoogleMobileAds.Common.AdClient), which has no ad network behind it.
+using System;
+using System.Collections.Generic;
+using GoogleMobileAds.Common;
+
+namespace GoogleMobileAds.Api
+{
+	public class AdSize
+	{
+		public static readonly AdSize SmartBanner = new AdSize ();
+	}
+
+	/// <summary>
+	/// Holds what the builder is given.
+	/// </summary>
+	public class AdRequest
+	{
+		public List<string> TestDevices = new List<string> ();
+		public List<string> Keywords = new List<string> ();
+		public Gender Gender;
+		public DateTime? Birthday;
+		public bool? ChildDirected;
+		public Dictionary<string, string> Extras = new Dictionary<string, string> ();
+
+		public class Builder
+		{
+			AdRequest request = new AdRequest ();
+
+			public Builder AddTestDevice (string deviceId)
+			{
+				request.TestDevices.Add (deviceId);
+				return this;
+			}
+
+			public Builder AddKeyword (string keyword)
+			{
+				request.Keywords.Add (keyword);
+				return this;
+			}
+
+			public Builder SetGender (Gender gender)
+			{
+				request.Gender = gender;
+				return this;
+			}
+
+			public Builder SetBirthday (DateTime birthday)
+			{
+				request.Birthday = birthday;
+				return this;
+			}
+
+			public Builder TagForChildDirectedTreatment (bool tag)
+			{
+				request.ChildDirected = tag;
+				return this;
+			}
+
+			public Builder AddExtra (string key, string value)
+			{
+				request.Extras[key] = value;
+				return this;
+			}
+
+			public AdRequest Build ()
+			{
+				return request;
+			}
+		}
+	}
+
+	/// <summary>
+	/// The events an ad view raises; only AdFailedToLoad is ever raised here.
+	/// </summary>
+	public class AdView
+	{
+		public event EventHandler<EventArgs> AdLoaded;
+		public event EventHandler<AdFailedToLoadEventArgs> AdFailedToLoad;
+		public event EventHandler<EventArgs> AdOpened;
+		public event EventHandler<EventArgs> AdClosing;
+		public event EventHandler<EventArgs> AdClosed;
+		public event EventHandler<EventArgs> AdLeftApplication;
+
+		internal AdClient client;
+
+		internal AdView ()
+		{
+			client = new AdClient (message => AdFailedToLoad?.Invoke (this, new AdFailedToLoadEventArgs { Message = message }));
+		}
+
+		public void LoadAd (AdRequest request)
+		{
+			client.LoadAd (request);
+		}
+	}
+
+	public class BannerView : AdView
+	{
+		IGoogleMobileAdsBannerClient banner;
+
+		public BannerView (string adUnitId, AdSize adSize, AdPosition position)
+		{
+			banner = client;
+			banner.CreateBannerView (adUnitId, adSize, position);
+		}
+
+		public void Show ()
+		{
+			banner.ShowBannerView ();
+		}
+
+		public void Hide ()
+		{
+			banner.HideBannerView ();
+		}
+
+		public void Destroy ()
+		{
+			banner.DestroyBannerView ();
+		}
+	}
+
+	public class InterstitialAd : AdView
+	{
+		IGoogleMobileAdsInterstitialClient interstitial;
+
+		public InterstitialAd (string adUnitId)
+		{
+			interstitial = client;
+			interstitial.CreateInterstitialAd (adUnitId);
+		}
+
+		public bool IsLoaded ()
+		{
+			return interstitial.IsLoaded ();
+		}
+
+		public void Show ()
+		{
+			interstitial.ShowInterstitial ();
+		}
+
+		public void Destroy ()
+		{
+			interstitial.DestroyInterstitial ();
+		}
+	}
+}
