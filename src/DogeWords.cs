@@ -10,6 +10,7 @@ public class DogeWords {
 	private static int lastWord = 0;
 
 	public static void Create () {
+		words.Clear ();
 		words.Add ("much long");
 		words.Add ("very cat");
 		words.Add ("much fun");

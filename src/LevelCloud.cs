@@ -51,11 +51,12 @@ public class LevelCloud : MonoBehaviour
 
 	void Set (int set)
 	{
-		// Both branches leave the colour white; only branch 1 also hides the star.
+		// Both branches leave the colour white; branch 0 also opens the cloud, branch 1 hides the star.
 		spriteRenderer.color = new Color (1, 1, 1);
 		if (set == 0)
 		{ // Open
 			spriteRenderer.color = new Color (1, 1, 1);
+			unlocked = true;
 		} else if (set == 1)
 		{ // Not Passed
 			foreach (Transform child in transform)

@@ -60,11 +60,11 @@ public class PlayerD : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Nothing else runs until the intro has played once. Only mode 1 assigns introAnimation.
+	/// In mode 1 nothing else runs until the intro has played once; mode 0 has no intro.
 	/// </summary>
 	public void Perform ()
 	{
-		if (!introAnimation.PlayedOnce ())
+		if (mode == 1 && !introAnimation.PlayedOnce ())
 		{
 			introAnimation.Perform ();
 			return;
@@ -96,7 +96,8 @@ public class PlayerD : MonoBehaviour
 
 	void BeginStretching ()
 	{
-		introAnimation.gameObject.SetActive (false);
+		if (mode == 1)
+			introAnimation.gameObject.SetActive (false);
 		body.SetActive (true);
 		legs.SetActive (true);
 		startedMoving = true;
@@ -368,9 +369,11 @@ public class PlayerD : MonoBehaviour
 
 		startedMoving = false;
 
-		// introAnimation exists only in mode 1, so Reset can only be used in that mode.
-		introAnimation.gameObject.SetActive (true);
-		introAnimation.Reset ();
+		if (mode == 1)
+		{
+			introAnimation.gameObject.SetActive (true);
+			introAnimation.Reset ();
+		}
 
 		body.SetActive (false);
 		legs.SetActive (false);
