@@ -25,11 +25,6 @@ namespace UnityEngine
 			get { return magnitude > 0 ? this * (1 / magnitude) : this; }
 		}
 
-		public static Vector2 operator + (Vector2 a, Vector2 b)
-		{
-			return new Vector2 (a.x + b.x, a.y + b.y);
-		}
-
 		public static Vector2 operator - (Vector2 a, Vector2 b)
 		{
 			return new Vector2 (a.x - b.x, a.y - b.y);
