@@ -40,9 +40,10 @@ public class LevelManager : MonoBehaviour
 			{ // Starting Level
 				if (Input.GetMouseButtonDown(0)){
 					// In the starting level a tap kills the player, which sends them back to the
-					// start.
+					// start, and the next run starts unwon.
 					player.gameObject.GetComponent<PlayerD>().Die();
 					youWin.SetActive(false);
+					won = false;
 				}
 			} else if (level == "SugarRush")
 			{

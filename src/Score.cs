@@ -115,7 +115,7 @@ public class Score : MonoBehaviour
             SaveScore((int)score);
         }
         guiManager.ScoreText(ScoreString());
-        guiManager.PlayToEnd(ScoreString(), PlayerPrefs.GetInt(scoreKey).ToString());
+        guiManager.PlayToEnd(ScoreString(), bonusMode > 0 ? PlayerPrefs.GetString(scoreKey) : PlayerPrefs.GetInt(scoreKey).ToString());
         if (score > bestScore && bonusMode == 0)
         {
             guiManager.SetBestScoreText(ScoreString());

@@ -73,6 +73,8 @@ public class JobTests : HostTest
 		Assert.Equal (new Vector3 (0, 0), Find ("Missile").transform.position);
 		Run ("wait 0.5");
 		Assert.NotNull (Find ("PlayAgain"));
+		Run ("load DogGame", "tap 320 480", "wait 1.5", "send Player Die", "wait 0.1");
+		Assert.NotNull (Find ("PlayAgain"));
 	}
 
 	[Fact]

@@ -159,6 +159,8 @@ public class RuleTests : HostTest
 		Assert.Null (Find ("YouWin"));
 		Assert.Equal (-2, Player.y);
 		Assert.NotNull (Find ("PlayAgain"));
+		Run ("tap 320 480", "wait 1.5", "hold 600 400 0.1");
+		Assert.True (Player.y > -2);
 	}
 
 	[Fact]
