@@ -1,7 +1,6 @@
 // Stand-in for the Google Mobile Ads plug-in's API: the ad views forward to an ad client
 // (GoogleMobileAds.Common.AdClient), which has no ad network behind it.
 using System;
-using System.Collections.Generic;
 using GoogleMobileAds.Common;
 
 namespace GoogleMobileAds.Api
@@ -12,60 +11,45 @@ namespace GoogleMobileAds.Api
 	}
 
 	/// <summary>
-	/// Holds what the builder is given.
+	/// With no ad network to send it to, a request keeps nothing of what the builder is given.
 	/// </summary>
 	public class AdRequest
 	{
-		public List<string> TestDevices = new List<string> ();
-		public List<string> Keywords = new List<string> ();
-		public Gender Gender;
-		public DateTime? Birthday;
-		public bool? ChildDirected;
-		public Dictionary<string, string> Extras = new Dictionary<string, string> ();
-
 		public class Builder
 		{
-			AdRequest request = new AdRequest ();
-
 			public Builder AddTestDevice (string deviceId)
 			{
-				request.TestDevices.Add (deviceId);
 				return this;
 			}
 
 			public Builder AddKeyword (string keyword)
 			{
-				request.Keywords.Add (keyword);
 				return this;
 			}
 
 			public Builder SetGender (Gender gender)
 			{
-				request.Gender = gender;
 				return this;
 			}
 
 			public Builder SetBirthday (DateTime birthday)
 			{
-				request.Birthday = birthday;
 				return this;
 			}
 
 			public Builder TagForChildDirectedTreatment (bool tag)
 			{
-				request.ChildDirected = tag;
 				return this;
 			}
 
 			public Builder AddExtra (string key, string value)
 			{
-				request.Extras[key] = value;
 				return this;
 			}
 
 			public AdRequest Build ()
 			{
-				return request;
+				return new AdRequest ();
 			}
 		}
 	}
