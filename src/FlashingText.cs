@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class FlashingText : MonoBehaviour {
-	private TextMesh guiText;
+	private TextMesh textMesh;
 	private float waitTime = 0.08f;
 	private float startTime;
 	private int currentColor;
@@ -10,7 +10,7 @@ public class FlashingText : MonoBehaviour {
 	private string currentWord = string.Empty;
 
 	public void Create() {
-		guiText = GetComponent<TextMesh>();
+		textMesh = GetComponent<TextMesh>();
 		initialized = true;
 	}
 
@@ -29,7 +29,7 @@ public class FlashingText : MonoBehaviour {
 			return;
 		startTime = Time.time;
 		currentWord = DogeWords.GetRandomWord();
-		guiText.text = currentWord;
+		textMesh.text = currentWord;
 	}
 
 	private void updateCurrentColor() {
@@ -40,17 +40,17 @@ public class FlashingText : MonoBehaviour {
 
 	private void SetColor() {
 		if (currentColor == 0)
-			guiText.color = Color.blue;
+			textMesh.color = Color.blue;
 		else if (currentColor == 1)
-			guiText.color = Color.red;
+			textMesh.color = Color.red;
 		else if (currentColor == 2)
-			guiText.color = Color.yellow;
+			textMesh.color = Color.yellow;
 		else if (currentColor == 3)
-			guiText.color = Color.cyan;
+			textMesh.color = Color.cyan;
 		else if (currentColor == 4)
-			guiText.color = Color.magenta;
+			textMesh.color = Color.magenta;
 		else if (currentColor == 5)
-			guiText.color = Color.green;
+			textMesh.color = Color.green;
 	}
 
 
