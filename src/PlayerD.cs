@@ -126,9 +126,7 @@ public class PlayerD : MonoBehaviour
 			}
 		}
 
-		float currentSpeed = bonusSpeed;
-
-		move.x = currentSpeed*sideSpeed*-1*Mathf.Sin (transform.rotation.eulerAngles.z*Mathf.Deg2Rad);
+		move.x = bonusSpeed*sideSpeed*-1*Mathf.Sin (transform.rotation.eulerAngles.z*Mathf.Deg2Rad);
 		transform.Translate (move*Time.smoothDeltaTime);
 		transform.Translate (new Vector2 (0, upSpeed)*Time.smoothDeltaTime*bonusSpeed);
 	}

@@ -139,7 +139,7 @@ public class Score : MonoBehaviour
         if (PlayerPrefs.HasKey(scoreKey))
         {
             // The normal-mode best is stored as an int.
-            bestScore = float.Parse(PlayerPrefs.GetInt(scoreKey).ToString());
+            bestScore = PlayerPrefs.GetInt(scoreKey);
         }
         else
         {
@@ -150,7 +150,7 @@ public class Score : MonoBehaviour
     {
         if (PlayerPrefs.HasKey(scoreKey))
         {
-            bestScore = float.Parse(PlayerPrefs.GetString(scoreKey).ToString());
+            bestScore = float.Parse(PlayerPrefs.GetString(scoreKey));
         }
         else
         {
