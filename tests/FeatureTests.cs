@@ -4,9 +4,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One test for each job in shared/jobs.md, in its order.
+/// One test for each feature of the game, from the first start to the look of the screen.
 /// </summary>
-public class JobTests : HostTest
+public class FeatureTests : HostTest
 {
 	[Fact]
 	public void FirstStartShowsHelpAndATapIntroduces ()
